@@ -59,8 +59,8 @@ public static class IOAddtionalAbilityIManager
             var confAbilityBullet = ConfAbilityBullet.Get(confAbilitySub.shootObjects[0]);
             if(confAbilityBullet != null && confAbilityBullet.summon && confAbilityBullet.summonType == (int)SummonType.Dynamic)
             {
-                // Casts owner to Player for its skin, so a non-Player owner yields null here.
-                int summonID = EXFUNCS.GetSummonId( confAbilityBullet.summonId,(owner as Player).skinID);
+                // Casts owner to Player for its skin; a non-Player owner has none and keeps the bullet's summon.
+                int summonID = EXFUNCS.GetSummonId( confAbilityBullet.summonId,(owner as Player)?.skinID ?? 0);
 
                 var comb = abilityManager.GetAbilityComboBySlotId(slot);
 

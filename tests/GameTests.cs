@@ -84,6 +84,10 @@ public class GameTests
         IOAddtionalAbilityIManager.CheckBindAddtionalAbility(103, other, unit);
         Assert.Null(other.abilityManager.GetAbilityComboBySlotId(10001));
         Assert.Null(other.abilityManager.GetAbilityComboBySlotId(10002));
+
+        var tank = new GameObject("Tank").AddComponent<GameUnitBase>();
+        IOAddtionalAbilityIManager.CheckBindAddtionalAbility(102, tank, unit);
+        Assert.Equal(202, tank.abilityManager.GetAbilityComboBySlotId(10002).currentAbility.ID);
     }
 
     [Fact]
