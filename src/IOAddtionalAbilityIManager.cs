@@ -75,12 +75,12 @@ public static class IOAddtionalAbilityIManager
                     return;
                 }
 
-                int tigger_type_int = (int)confAbilityBullet.TriggerAddtionalType;
-                // Adds a handler each time a bind gets this far; the trigger type is captured as
-                // an int when the handler is added.
+                var triggerType = confAbilityBullet.TriggerAddtionalType;
+                // Adds a handler each time a bind gets this far; the trigger type is captured
+                // when the handler is added.
                 ioTigger.Get_TriggerType+=(() =>
                 {
-                    return (TriggerType)tigger_type_int;
+                    return triggerType;
                 });
 
                 // Clears the slot first so AddAbility writes into an empty slot.
