@@ -17,7 +17,7 @@ public static class IOAddtionalAbilityIManager
     public const int SLOT_ADDTIONAL_COMMON_SKILL = 10002;
 
 
-    public static void CheckBindAddtionalAbility(int abilityId, GameUnitBase owner, IIOTriggerType ioTigger)
+    public static void CheckBindAddtionalAbility(int abilityId, GameUnitBase owner, IIOTriggerType ioTrigger)
     {
         var abilityManager = owner.abilityManager;
         var confAbility = ConfAbility.Get(abilityId);
@@ -78,7 +78,7 @@ public static class IOAddtionalAbilityIManager
                 var triggerType = confAbilityBullet.TriggerAddtionalType;
                 // Adds a handler each time a bind gets this far; the trigger type is captured
                 // when the handler is added.
-                ioTigger.Get_TriggerType+=(() =>
+                ioTrigger.Get_TriggerType+=(() =>
                 {
                     return triggerType;
                 });
@@ -100,12 +100,12 @@ public static class IOAddtionalAbilityIManager
     }
 
 
-    public static bool CheckAdditionalTigger(Collider col, TriggerType tiggerTyper, GameUnitBase owner, GameObject summonerObj,int summonerId, bool call = false)
+    public static bool CheckAdditionalTigger(Collider col, TriggerType triggerType, GameUnitBase owner, GameObject summonerObj,int summonerId, bool call = false)
     {
         if (col == null)
         {  
             // With no collider, fires only on an explicit call with TriggerType.None.
-            if (call == true && tiggerTyper == TriggerType.None)
+            if (call == true && triggerType == TriggerType.None)
             {
                 TriggerAdditional_Ability(owner , summonerObj, summonerId);
                 return true;
